@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using Gibbed.DwarfFortress.Utilities;
+using Gibbed.DwarfFortress.Tweak;
 
 namespace Gibbed.DwarfFortress.Tools
 {
@@ -18,11 +19,11 @@ namespace Gibbed.DwarfFortress.Tools
         protected ProcessMemory GameMemory = new ProcessMemory();
         protected List<IModule> Modules = new List<IModule>();
 
-        protected LogForm Log;
+        protected LogViewer Log;
 
         protected Process GameProcess;
-        protected VersionTable.VersionEntry GameVersion;
-        protected VersionTable GameVersionTable;
+        protected IVersion GameVersion;
+        protected GameVersionLoader GameVersionTable;
 
         protected string LinkURL;
 
@@ -91,7 +92,7 @@ namespace Gibbed.DwarfFortress.Tools
         {
             var searchPaths = new List<string>();
 
-            string assemblyBase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLowerInvariant();
+            string assemblyBase = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             if (assemblyBase.EndsWith("\\") == false)
             {
                 assemblyBase += "\\";
@@ -120,7 +121,7 @@ namespace Gibbed.DwarfFortress.Tools
 
             foreach (var module in this.Modules)
             {
-                supported = module.Supported(this.GameVersionTable);
+                supported = this.GameVersion != null && module.SupportsVersion(this.GameVersion);
 
                 // Supported modules are always listed; unsupported ones are listed unless they ask
                 // to be hidden.
@@ -187,27 +188,27 @@ namespace Gibbed.DwarfFortress.Tools
                 return false;
             }
 
-            VersionTable.VersionEntry version = this.GameVersionTable.FindVersion(process);
+            IVersion version = this.GameVersionTable.GetProcessVersion(process);
 
             // An unknown version still returns true so the window stays open: activation is
             // disabled, GameProcess stays null and the link carries the hash.
-            if (version.Valid == false)
+            if (version == null)
             {
                 this.GameProcess = null;
                 this.GameVersion = version;
                 this.versionLabel.Text = "Unknown version, check for update?";
                 this.versionLabel.LinkArea = new LinkArea(0, this.versionLabel.Text.Length);
-                this.LinkURL = "http://df.example/version.php?hash=" + version.Hash;
+                this.LinkURL = "http://df.example/version.php?hash=" + this.GameVersionTable.GetProcessHash(process);
                 this.activateButton.Enabled = false;
                 return true;
             }
 
-            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLowerInvariant();
+            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             path = Path.Combine(path, "versions");
 
             // Version data comes from the versions folder beside the executable; failure closes
             // the window.
-            if (this.GameVersionTable.LoadVersion(path, version, Log) == false)
+            if (this.GameVersionTable.LoadAllVersionDefinitions(Log, path) == false)
             {
                 MessageBox.Show(this,
                     "Could not load version specific data for " + version.ToString() + ".",
@@ -235,12 +236,12 @@ namespace Gibbed.DwarfFortress.Tools
 
         protected bool LoadVersionTable()
         {
-            this.GameVersionTable = new VersionTable();
+            this.GameVersionTable = new GameVersionLoader();
 
-            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLowerInvariant();
-            path = Path.Combine(path, "DwarfFortress.Versions.xml");
+            string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            path = Path.Combine(path, "versions.xml");
 
-            return this.GameVersionTable.Load(path, Log);
+            return this.GameVersionTable.LoadVersions(Log, path);
         }
 
         protected void ActivateModule()
@@ -273,7 +274,7 @@ namespace Gibbed.DwarfFortress.Tools
 
             try
             {
-                module.Run(this.GameVersionTable, this.GameMemory, Log);
+                module.Run(ModuleMode.Exploit, this.GameVersion, this.GameMemory, Log, null);
             }
             finally
             {
@@ -326,7 +327,7 @@ namespace Gibbed.DwarfFortress.Tools
         {
             // Log is created first because the loaders below write to it; the version table must
             // load before FindGame and BuildModuleList use it.
-            Log = new LogForm();
+            Log = new LogViewer();
 
             if (this.LoadVersionTable() == false)
             {
@@ -350,7 +351,7 @@ namespace Gibbed.DwarfFortress.Tools
             {
                 Log.Add(LogLevel.Verbose, "Found game at process ID {0}.", GameProcess.Id);
             }
-            Log.Add(LogLevel.Verbose, "Game is version {0}.", this.GameVersion.Name);
+            Log.Add(LogLevel.Verbose, "Game is version {0}.", this.GameVersion != null ? this.GameVersion.Name : "unknown");
 
             this.FindModules();
 

@@ -63,7 +63,7 @@ namespace Gibbed.DwarfFortress.Tools.Lookup
         /// </summary>
         public bool SupportsVersion(IVersion version)
         {
-            String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLowerInvariant();
+            String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             path = Path.Combine(path, "lookup.xml");
             return (File.Exists(path) == true);
         }
@@ -101,7 +101,7 @@ namespace Gibbed.DwarfFortress.Tools.Lookup
         {
             var addresses = new System.Collections.Generic.Dictionary<string, UInt32>();
 
-            String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToLowerInvariant();
+            String path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             path = Path.Combine(path, "lookup.xml");
 
             XPathDocument doc;
@@ -209,7 +209,7 @@ namespace Gibbed.DwarfFortress.Tools.Lookup
             xw.Flush();
 
             {
-                ResultForm resultForm = new ResultForm();
+                LookupForm resultForm = new LookupForm();
                 resultForm.ShowResult(sb.ToString());
             }
         }
