@@ -71,7 +71,7 @@ uint32_t menu_state = 22;
 
 /* A map of 2x2 blocks on 2 levels; only block (1, 0, 1) is allocated. */
 static struct block block;
-static ptr32 z_blocks[4][2], y_columns[2][2];
+static ptr32 z_blocks[4][2], y_columns[2][2], x_columns[2];
 ptr32 map_data;
 uint32_t map_x_count = 2, map_y_count = 2, map_z_count = 2;
 uint32_t mouse_x = 21, mouse_y = 5, mouse_z = 1;
@@ -103,7 +103,9 @@ static void lay_out(void)
 	z_blocks[2][1] = P(&block);
 	for (i = 0; i < 4; i++)
 		y_columns[i / 2][i % 2] = P(z_blocks[i]);
-	map_data = P(y_columns);
+	for (i = 0; i < 2; i++)
+		x_columns[i] = P(y_columns[i]);
+	map_data = P(x_columns);
 	block.type[5][5] = 0x01A3;
 	block.designation[5][5] = 0x01045103;
 	block.occupancy[5][5] = 0x00000021;

@@ -346,6 +346,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.typeValue.Size = new System.Drawing.Size(292, 23);
             this.typeValue.TabIndex = 25;
             this.typeValue.Value = ((ushort)(0));
+            this.typeValue.ValueChanged += new System.EventHandler(this.typeValue_ValueChanged);
             // 
             // typeLabel
             // 
@@ -379,6 +380,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.unknown1Value.Size = new System.Drawing.Size(292, 23);
             this.unknown1Value.TabIndex = 44;
             this.unknown1Value.Value = ((byte)(0));
+            this.unknown1Value.ValueChanged += new System.EventHandler(this.unknown1Value_ValueChanged);
             // 
             // pathfindingLabel
             // 
@@ -402,6 +404,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.pathfindingValue.Size = new System.Drawing.Size(292, 23);
             this.pathfindingValue.TabIndex = 45;
             this.pathfindingValue.Value = ((uint)(0u));
+            this.pathfindingValue.ValueChanged += new System.EventHandler(this.pathfindingValue_ValueChanged);
             // 
             // unknown2Label
             // 
@@ -425,6 +428,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.unknown2Value.Size = new System.Drawing.Size(292, 23);
             this.unknown2Value.TabIndex = 47;
             this.unknown2Value.Value = ((ushort)(0));
+            this.unknown2Value.ValueChanged += new System.EventHandler(this.unknown2Value_ValueChanged);
             // 
             // unknown3Label
             // 
@@ -448,6 +452,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.unknown3Value.Size = new System.Drawing.Size(292, 23);
             this.unknown3Value.TabIndex = 49;
             this.unknown3Value.Value = ((ushort)(0));
+            this.unknown3Value.ValueChanged += new System.EventHandler(this.unknown3Value_ValueChanged);
             // 
             // temperatureLabel
             // 
@@ -471,6 +476,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.temperature2Value.Name = "temperature2Value";
             this.temperature2Value.Size = new System.Drawing.Size(292, 20);
             this.temperature2Value.TabIndex = 53;
+            this.temperature2Value.ValueChanged += new System.EventHandler(this.temperature2Value_ValueChanged);
             // 
             // temperature1Value
             // 
@@ -484,6 +490,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.temperature1Value.Name = "temperature1Value";
             this.temperature1Value.Size = new System.Drawing.Size(292, 20);
             this.temperature1Value.TabIndex = 52;
+            this.temperature1Value.ValueChanged += new System.EventHandler(this.temperature1Value_ValueChanged);
             // 
             // unknown4Label
             // 
@@ -507,6 +514,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.unknown4Value.Size = new System.Drawing.Size(292, 23);
             this.unknown4Value.TabIndex = 55;
             this.unknown4Value.Value = ((ushort)(0));
+            this.unknown4Value.ValueChanged += new System.EventHandler(this.unknown4Value_ValueChanged);
             // 
             // unknown5Label
             // 
@@ -530,6 +538,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.unknown5Value.Size = new System.Drawing.Size(292, 23);
             this.unknown5Value.TabIndex = 57;
             this.unknown5Value.Value = ((ushort)(0));
+            this.unknown5Value.ValueChanged += new System.EventHandler(this.unknown5Value_ValueChanged);
             // 
             // designationTypeComboBox
             // 
@@ -549,6 +558,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.designationTypeComboBox.Name = "designationTypeComboBox";
             this.designationTypeComboBox.Size = new System.Drawing.Size(288, 21);
             this.designationTypeComboBox.TabIndex = 56;
+            this.designationTypeComboBox.SelectedIndexChanged += new System.EventHandler(this.designationTypeComboBox_SelectedIndexChanged);
             // 
             // designationTypeLabel
             // 
@@ -593,6 +603,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.designationFlagList.Name = "designationFlagList";
             this.designationFlagList.Size = new System.Drawing.Size(288, 94);
             this.designationFlagList.TabIndex = 54;
+            this.designationFlagList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.designationFlagList_ItemCheck);
             // 
             // combinedLabel
             // 
@@ -653,6 +664,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.liquidDepthValue.Name = "liquidDepthValue";
             this.liquidDepthValue.Size = new System.Drawing.Size(288, 20);
             this.liquidDepthValue.TabIndex = 59;
+            this.liquidDepthValue.ValueChanged += new System.EventHandler(this.liquidDepthValue_ValueChanged);
             // 
             // liquidDepthLabel
             // 
@@ -682,6 +694,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.liquidFlowComboBox.Name = "liquidFlowComboBox";
             this.liquidFlowComboBox.Size = new System.Drawing.Size(288, 21);
             this.liquidFlowComboBox.TabIndex = 61;
+            this.liquidFlowComboBox.SelectedIndexChanged += new System.EventHandler(this.liquidFlowComboBox_SelectedIndexChanged);
             // 
             // label2
             // 
