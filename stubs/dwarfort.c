@@ -178,8 +178,9 @@ static void print_state(void)
 			printf(" %d", health[i][j]);
 		printf("\n");
 	}
-	printf("enable_magma_forge %02x%02x\n", enable_magma_forge[0], enable_magma_forge[1]);
-	printf("enable_magma_furnaces %02x%02x\n", enable_magma_furnaces[0], enable_magma_furnaces[1]);
+	const volatile uint8_t *forge = enable_magma_forge, *furnaces = enable_magma_furnaces;
+	printf("enable_magma_forge %02x%02x\n", forge[0], forge[1]);
+	printf("enable_magma_furnaces %02x%02x\n", furnaces[0], furnaces[1]);
 	printf("tile type %04x designation %08x occupancy %08x unknown1 %02x pathfinding %08x"
 		" unknown2 %04x unknown3 %04x temperature1 %u temperature2 %u unknown4 %04x unknown5 %04x\n",
 		block.type[x][y], block.designation[x][y], block.occupancy[x][y], block.unknown_0a60[x][y],

@@ -165,15 +165,20 @@ namespace Gibbed.DwarfFortress.Tests
             return memory;
         }
 
-        public void WriteU32(string address, uint value)
+        /// <summary>Writes the 32-bit value at the named address plus add.</summary>
+        public void WriteU32(string address, uint value, uint add = 0)
         {
             var data = BitConverter.GetBytes(value);
-            this.Open().Write(this.Version.GetAddress(address), ref data);
+            this.Open().Write(this.Version.GetAddress(address) + add, ref data);
         }
 
         public string State
         {
-            get { return File.ReadAllText("/proc/" + this.Process.Id + "/stat").Split(' ')[2]; }
+            get
+            {
+                Thread.Sleep(200);
+                return File.ReadAllText("/proc/" + this.Process.Id + "/stat").Split(' ')[2];
+            }
         }
 
         /// <summary>The stand-in's SIGUSR1 report, one line per creature, magma word and tile.</summary>
