@@ -195,5 +195,50 @@ namespace Gibbed.DwarfFortress.Tests
                 Assert.Equal(new[] { "enable_magma_forge 9090", "enable_magma_furnaces 9090" }, game.Dump().Skip(3).Take(2));
             }
         }
+
+        [Fact]
+        public void LookupShowsTheFoundAddressesAndNoDoesNothing()
+        {
+            using (var game = new Game())
+            {
+                var lookup = new Gibbed.DwarfFortress.Tools.Lookup.Module();
+                Assert.True(lookup.SupportsVersion(game.Version));
+                string result = null;
+                var run = new Action(() => lookup.Run(ModuleMode.Debug, game.Version, game.Open(), new LogViewer(), null));
+
+                Assert.Single(Ui.Run(run, Ui.Answer(DialogResult.No)));
+                Ui.Run(run, Ui.Answer(DialogResult.Yes), form =>
+                {
+                    result = Ui.Get<TextBox>(form, "resultText").Text;
+                    form.DialogResult = DialogResult.Cancel;
+                });
+
+                var expected = new[] { "focused_creature_vector", "enable_magma_forge", "enable_magma_furnaces" }
+                    .Select(n => "\t<address name=\"" + n + "\" value=\"0x" + game.Version.GetAddress(n).ToString("x8") + "\" />");
+                Assert.Equal("<memory>\n" + string.Join("\n", expected) + "\n</memory>", result.Replace("\r\n", "\n"));
+            }
+        }
+
+        [Fact]
+        public void ProcessMemoryReadsStringsAndVectorsAndCannotOpenAnEndedGame()
+        {
+            using (var game = new Game())
+            {
+                var memory = game.Open();
+                var languages = memory.ReadVector(game.Version.GetAddress("language_vector"), true);
+                uint language = BitConverter.ToUInt32(languages.Data, 0);
+                var words = memory.ReadVector(language + (uint)game.Version.GetOffset("language_word_vector_offset"), true);
+
+                Assert.Equal(4u, languages.Size);
+                Assert.Equal("dwarven", memory.ReadString(language + (uint)game.Version.GetOffset("language_name_offset")));
+                Assert.Equal(16u, words.End - words.Start);
+                Assert.Equal("mc", memory.ReadString(BitConverter.ToUInt32(words.Data, 0)));
+                Assert.Equal("thunderbearingaxe", memory.ReadString(BitConverter.ToUInt32(words.Data, 12)));
+                Assert.True(memory.Close());
+
+                game.Dispose();
+                Assert.False(new ProcessMemory().Open(game.Process));
+            }
+        }
     }
 }
