@@ -115,9 +115,15 @@ namespace Gibbed.DwarfFortress.Tests
         public readonly Process Process;
         private static GameVersionLoader Loader;
 
+        /// <summary>
+        /// Starts the stand-in, ending every other one first unless an executable is named.
+        /// </summary>
         public Game(string executable = null)
         {
-            KillAll();
+            if (executable == null)
+            {
+                KillAll();
+            }
             var info = new ProcessStartInfo(executable ?? Path.Combine(BinPath, "standin/dwarfort"));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
@@ -131,6 +137,29 @@ namespace Gibbed.DwarfFortress.Tests
             {
                 throw new InvalidOperationException("stand-in said " + actual);
             }
+        }
+
+        /// <summary>A copy of the stand-in whose executable no versions.xml entry matches.</summary>
+        public static string UnknownBuild()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "unknown-build", "dwarfort");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Copy(Path.Combine(BinPath, "standin/dwarfort"), path, true);
+            File.AppendAllText(path, "unknown");
+            return path;
+        }
+
+        /// <summary>Waits for the stand-in link opener to record url.</summary>
+        public static bool WasOpened(string url)
+        {
+            for (int i = 0; i < 30; i++, Thread.Sleep(100))
+            {
+                if (File.Exists(OpenedUrls) && File.ReadAllLines(OpenedUrls).Contains(url))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public static void KillAll()
