@@ -112,7 +112,7 @@ namespace Gibbed.DwarfFortress.Tweak
             this.hideButton.Name = "hideButton";
             this.hideButton.Size = new System.Drawing.Size(42, 23);
             this.hideButton.TabIndex = 2;
-            this.hideButton.Text = "&>";
+            this.hideButton.Text = ">";
             this.hideButton.UseVisualStyleBackColor = true;
             this.hideButton.Click += new System.EventHandler(this.hideButton_Click);
             // 
@@ -122,7 +122,7 @@ namespace Gibbed.DwarfFortress.Tweak
             this.showButton.Name = "showButton";
             this.showButton.Size = new System.Drawing.Size(42, 23);
             this.showButton.TabIndex = 3;
-            this.showButton.Text = "&<";
+            this.showButton.Text = "<";
             this.showButton.UseVisualStyleBackColor = true;
             this.showButton.Click += new System.EventHandler(this.showButton_Click);
             // 
