@@ -22,11 +22,6 @@ namespace Gibbed.DwarfFortress.Tests
 
         public void Dispose()
         {
-            this.TweakHostTestsCleanUp();
-        }
-
-        private void TweakHostTestsCleanUp()
-        {
             File.Delete(ConfigurationPath);
             File.Delete(BrokenPath);
         }
