@@ -68,14 +68,15 @@ namespace Gibbed.DwarfFortress.Tests
                     dwarves = list.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     cats = list.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     selected = list.SelectedNode.Text;
-                    form.DialogResult = DialogResult.OK;
+                    list.SelectedNode = list.Nodes[0].Nodes[1];
+                    Ui.Get<Button>(form, "okButton").PerformClick();
                 });
 
                 Assert.Equal(new[] { "Dwarf (2)", "Cat (1)" }, races);
                 Assert.Equal(new[] { "Kogan Ten", "Urist Mcthunderbearingaxe" }, dwarves);
                 Assert.Matches("^0x00[0-9a-f]{6}$", cats.Single());
                 Assert.Equal("Kogan Ten", selected);
-                Assert.Equal(new[] { Untouched0, "creature 1 health 15 0 15 0 15 0" }, game.Dump().Take(2));
+                Assert.Equal(new[] { "creature 0 health 15 0 15 0 15 0 15 0 15 0", Untouched1 }, game.Dump().Take(2));
                 Assert.NotEqual("T", game.State);
             }
         }

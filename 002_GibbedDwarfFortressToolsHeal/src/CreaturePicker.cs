@@ -21,6 +21,12 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 		private int PlayingRaceId;
 		private EditorData Data;
 
+		/// <summary>
+		/// The node selected when the dialog closes. It is taken while the dialog is still open,
+		/// because Mono's TreeView forgets the user's selection once its handle is gone.
+		/// </summary>
+		private TreeNode ChosenNode;
+
 		private int CompareCreatures(Creature a, Creature b)
 		{
 			return a.ProperName.CompareTo(b.ProperName);
@@ -132,8 +138,8 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 				return null;
 			
 			// Pressing OK while a race node is selected returns null, the same as cancel.
-			if (this.creatureList.SelectedNode != null && this.creatureList.SelectedNode.Tag is Creature)
-				return this.creatureList.SelectedNode.Tag as Creature;
+			if (this.ChosenNode != null && this.ChosenNode.Tag is Creature)
+				return this.ChosenNode.Tag as Creature;
 			
 			return null;
 		}
@@ -141,6 +147,12 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 		public CreaturePicker()
 		{
 			InitializeComponent();
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			this.ChosenNode = this.creatureList.SelectedNode;
+			base.OnFormClosing(e);
 		}
 
 		private Button cancelButton;
