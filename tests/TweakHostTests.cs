@@ -73,7 +73,7 @@ namespace Gibbed.DwarfFortress.Tests
                 // The loader leaves versions.xml open until its reader is collected.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                File.WriteAllText(versions, "<versions><version name=\"x\" hash=\"0123456789ABCDEF0123456789ABCDEF\" /></versions>");
+                File.WriteAllText(versions, "<versions><version name=\"x\" /></versions>");
                 var main = typeof(Host).Assembly.GetType("Gibbed.DwarfFortress.Tweak.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
                 var seen = Ui.Run(() => main.Invoke(null, new object[] { new string[0] }), Ui.Answer(DialogResult.OK));
                 Assert.Equal(new[] { "Error: Failed to load versions.xml." }, seen);

@@ -253,7 +253,7 @@ namespace Gibbed.DwarfFortress.Tools
                 return;
             }
 
-            // The green icon (index 1) is the only support record here; it is set from Supported
+            // The green icon (index 1) is the only support record here; it is set from SupportsVersion
             // and reset to red when the game exits.
             if (moduleList.SelectedItems[0].ImageIndex != 1)
             {
