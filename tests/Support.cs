@@ -114,20 +114,22 @@ namespace Gibbed.DwarfFortress.Tests
         public static readonly string OpenedUrls = Environment.GetEnvironmentVariable("OPENED_URLS") ?? "/tmp/opened-urls.txt";
         public readonly Process Process;
         private static GameVersionLoader Loader;
+        private static readonly List<Game> Started = new List<Game>();
 
         /// <summary>
-        /// Starts the stand-in, ending every other one first unless an executable is named.
+        /// Starts the stand-in, ending the tests' other ones first unless an executable is named.
         /// </summary>
         public Game(string executable = null)
         {
             if (executable == null)
             {
-                KillAll();
+                EndStartedGames();
             }
             var info = new ProcessStartInfo(executable ?? Path.Combine(BinPath, "standin/dwarfort"));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             this.Process = Process.Start(info);
+            Started.Add(this);
             Assert("ready", this.Process.StandardOutput.ReadLine());
         }
 
@@ -149,6 +151,12 @@ namespace Gibbed.DwarfFortress.Tests
             return path;
         }
 
+        /// <summary>Empties the stand-in link opener's record, before a test opens a link.</summary>
+        public static void ForgetOpenedUrls()
+        {
+            File.Delete(OpenedUrls);
+        }
+
         /// <summary>Waits for the stand-in link opener to record url.</summary>
         public static bool WasOpened(string url)
         {
@@ -162,12 +170,20 @@ namespace Gibbed.DwarfFortress.Tests
             return false;
         }
 
-        public static void KillAll()
+        /// <summary>
+        /// Ends the games that the tests started, by their process id. A dwarfort that someone
+        /// else started is left running, and the test fails naming it.
+        /// </summary>
+        public static void EndStartedGames()
         {
-            foreach (var process in Process.GetProcessesByName("dwarfort"))
+            foreach (var game in Started.ToArray())
             {
-                process.Kill();
-                process.WaitForExit();
+                game.Dispose();
+            }
+            var other = Process.GetProcessesByName("dwarfort").FirstOrDefault();
+            if (other != null)
+            {
+                throw new InvalidOperationException("another dwarfort runs, pid " + other.Id);
             }
         }
 
@@ -230,6 +246,7 @@ namespace Gibbed.DwarfFortress.Tests
                 this.Process.Kill();
                 this.Process.WaitForExit();
             }
+            Started.Remove(this);
         }
     }
 }

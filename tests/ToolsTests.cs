@@ -51,7 +51,7 @@ namespace Gibbed.DwarfFortress.Tests
         [Fact]
         public void StartWithoutAGameSaysSoAndCloses()
         {
-            Game.KillAll();
+            Game.EndStartedGames();
             ToolsWindow window = null;
             var seen = Ui.Run(() => window = Start(), Ui.Answer(DialogResult.OK));
 
@@ -79,7 +79,7 @@ namespace Gibbed.DwarfFortress.Tests
         [Fact]
         public void AnUnknownBuildOffersTheUpdateLinkAndDisablesActivate()
         {
-            Game.KillAll();
+            Game.EndStartedGames();
             using (var game = new Game(Game.UnknownBuild()))
             {
                 Ui.Run(() =>
@@ -90,6 +90,7 @@ namespace Gibbed.DwarfFortress.Tests
                     Assert.All(Rows(window), r => Assert.Equal(0, r.ImageIndex));
                     Assert.False(Ui.Get<Button>(window, "activateButton").Enabled);
 
+                    Game.ForgetOpenedUrls();
                     Ui.Call(window, "versionLabel_LinkClicked", null, null);
                     window.Close();
                 });
@@ -177,6 +178,7 @@ namespace Gibbed.DwarfFortress.Tests
                 {
                     var window = Start();
                     Select(window, "Tile Edit");
+                    Game.ForgetOpenedUrls();
                     Ui.Call(window, "moduleLink_LinkClicked", null, null);
                     Ui.Call(window, "versionLabel_LinkClicked", null, null);
                     window.Close();

@@ -139,6 +139,7 @@ namespace Gibbed.DwarfFortress.Tests
                     using (var other = new Game(Game.UnknownBuild()))
                     {
                         unknown = new GameVersionLoader().GetProcessHash(other.Process);
+                        Game.ForgetOpenedUrls();
                         Click(picker, "selectProcessMenuItem");
                         Assert.Equal(0, Rows(picker).Single().ImageIndex);
                     }
@@ -248,6 +249,7 @@ namespace Gibbed.DwarfFortress.Tests
         [Fact]
         public void AboutBoxAndLinksAskFirst()
         {
+            Game.ForgetOpenedUrls();
             var seen = Ui.Run(() =>
             {
                 var picker = Start();
