@@ -100,6 +100,39 @@ namespace Gibbed.DwarfFortress.Tests
         }
 
         [Fact]
+        public void HealListsTheCreaturesWhenABuildLacksLanguageOrRaceEntries()
+        {
+            using (var game = new Game())
+            {
+                var version = (GameVersion)game.Version;
+                var shown = new System.Collections.Generic.List<string>();
+                foreach (var name in new[] { "language_vector", "language_name_offset", "race_name_singular_offset" })
+                {
+                    var table = version.HasAddress(name) ? version.Addresses : version.Offsets;
+                    uint value = table[name];
+                    table.Remove(name);
+                    try
+                    {
+                        Activate(game, "Heal", form =>
+                        {
+                            var list = Ui.Get<TreeView>(form, "creatureList");
+                            shown.Add(string.Join(", ", list.Nodes.Cast<TreeNode>().Select(n => n.Text)) + " / " +
+                                string.Join(", ", list.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                            form.DialogResult = DialogResult.Cancel;
+                        });
+                    }
+                    finally
+                    {
+                        table[name] = value;
+                    }
+                }
+
+                Assert.Equal(new[] { "Dwarf (2), Cat (1) / Kogan, Urist", "Dwarf (2), Cat (1) / Kogan, Urist",
+                    "Unknown race 0 (2), Unknown race 1 (1) / Kogan Ten, Urist Mcthunderbearingaxe" }, shown);
+            }
+        }
+
+        [Fact]
         public void HealWarnsWhenThereAreNoCreatures()
         {
             using (var game = new Game())

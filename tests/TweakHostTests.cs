@@ -39,9 +39,10 @@ namespace Gibbed.DwarfFortress.Tests
             Ui.Get<ToolStripItem>(picker, item).PerformClick();
         }
 
-        private static ListViewItem[] Rows(ModulePicker picker)
+        /// <summary>The listed modules with their icons, e.g. "Resume 2, Tile Edit 2".</summary>
+        private static string Rows(ModulePicker picker)
         {
-            return Ui.Get<ListView>(picker, "moduleList").Items.Cast<ListViewItem>().ToArray();
+            return string.Join(", ", Ui.Get<ListView>(picker, "moduleList").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.ImageIndex));
         }
 
         private static string Status(ModulePicker picker)
@@ -70,9 +71,6 @@ namespace Gibbed.DwarfFortress.Tests
 
             try
             {
-                // The loader leaves versions.xml open until its reader is collected.
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
                 File.WriteAllText(versions, "<versions><version name=\"x\" /></versions>");
                 var main = typeof(Host).Assembly.GetType("Gibbed.DwarfFortress.Tweak.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
                 var seen = Ui.Run(() => main.Invoke(null, new object[] { new string[0] }), Ui.Answer(DialogResult.OK));
@@ -80,8 +78,6 @@ namespace Gibbed.DwarfFortress.Tests
             }
             finally
             {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
                 File.WriteAllText(versions, good);
             }
         }
@@ -92,15 +88,13 @@ namespace Gibbed.DwarfFortress.Tests
             Ui.Run(() =>
             {
                 var picker = Start();
-                Assert.Empty(Rows(picker));
+                Assert.Equal("Tile Edit 0", Rows(picker));
 
                 Click(picker, "optionsMenuItem");
-                Assert.Empty(Rows(picker));
+                Assert.Equal("Tile Edit 0", Rows(picker));
 
                 Click(picker, "optionsButton");
-                var row = Rows(picker).Single();
-                Assert.Equal("Resume", row.Text);
-                Assert.Equal(0, row.ImageIndex);
+                Assert.Equal("Resume 0, Tile Edit 0", Rows(picker));
                 picker.Close();
             },
             form =>
@@ -126,7 +120,7 @@ namespace Gibbed.DwarfFortress.Tests
                     Click(picker, "optionsButton");
                     Click(picker, "selectProcessMenuItem");
                     Assert.Equal("standin @ pid " + game.Process.Id, Status(picker));
-                    Assert.Equal(2, Rows(picker).Single().ImageIndex);
+                    Assert.Equal("Resume 2, Tile Edit 2", Rows(picker));
 
                     using (new Game(Path.Combine(Game.BinPath, "standin/dwarfort")))
                     {
@@ -141,7 +135,7 @@ namespace Gibbed.DwarfFortress.Tests
                         unknown = new GameVersionLoader().GetProcessHash(other.Process);
                         Game.ForgetOpenedUrls();
                         Click(picker, "selectProcessMenuItem");
-                        Assert.Equal(0, Rows(picker).Single().ImageIndex);
+                        Assert.Equal("Resume 0, Tile Edit 0", Rows(picker));
                     }
                     picker.Close();
                 },
@@ -223,21 +217,21 @@ namespace Gibbed.DwarfFortress.Tests
                     Assert.Contains("<autoselectprocess>true</autoselectprocess>", File.ReadAllText(ConfigurationPath));
 
                     picker = Start();
-                    Assert.Equal("Resume", Rows(picker).Single().Text);
                     Assert.Equal("standin @ pid " + game.Process.Id, Status(picker));
-                    Assert.Equal(2, Rows(picker).Single().ImageIndex);
+                    Assert.Equal("Resume 2, Tile Edit 2", Rows(picker));
 
                     game.Dispose();
                     Ui.Pump(500);
-                    Assert.Equal(0, Rows(picker).Single().ImageIndex);
+                    Assert.Equal("Resume 0, Tile Edit 0", Rows(picker));
                     picker.Close();
                 }, ShowResume);
 
                 File.WriteAllText(ConfigurationPath, "<configuration");
+                File.WriteAllText(BrokenPath, "an older copy");
                 var seen = Ui.Run(() =>
                 {
                     var picker = Start();
-                    Assert.Empty(Rows(picker));
+                    Assert.Equal("Tile Edit 0", Rows(picker));
                     picker.Close();
                 }, Ui.Answer(DialogResult.OK));
 

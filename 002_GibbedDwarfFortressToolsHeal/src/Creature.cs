@@ -68,8 +68,10 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 			else
 				this.LanguageId = data.Memory.ReadS32(address + (uint)data.Version.GetOffset("creature_language_offset"));
 
-			// Without a language id, LastName stays null and Name shows the first name alone.
-			if (data.Version.HasOffset("creature_last_name_offset") == false || this.LanguageId == -1)
+			// Without a language id or the languages, LastName stays null and Name shows the first
+			// name alone.
+			if (data.Version.HasOffset("creature_last_name_offset") == false || this.LanguageId == -1 ||
+				data.Languages == null)
 			{
 				this.LastName = null;
 				return;

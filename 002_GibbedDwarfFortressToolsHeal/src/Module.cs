@@ -77,7 +77,9 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 			data.Memory = memory;
 			data.Version = version;
 
-			if (version.HasAddress("language_vector") == false)
+			if (version.HasAddress("language_vector") == false ||
+				version.HasOffset("language_name_offset") == false ||
+				version.HasOffset("language_word_vector_offset") == false)
 			{
 				data.Languages = null;
 			}
@@ -96,7 +98,8 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 				data.Languages = languages.ToArray();
 			}
 
-			if (version.HasAddress("race_vector") == false)
+			if (version.HasAddress("race_vector") == false ||
+				version.HasOffset("race_name_singular_offset") == false)
 			{
 				data.Races = null;
 			}
@@ -154,6 +157,7 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 				// A zero start or end pointer means the creature has no health vector to write.
 				if (healthV.Start == 0 || healthV.End == 0)
 				{
+					creaturePicker.Dispose();
 					memory.Resume();
 					MessageBox.Show("A creature with no body parts? Intriguing.",
 						"Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -172,6 +176,7 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 
 			// This is also reached on cancel, so the game resumes whether or not anything was
 			// written.
+			creaturePicker.Dispose();
 			if (memory.Resume() == false)
 			{
 				MessageBox.Show("Failed to resume process.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -36,8 +36,9 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
 
 		public bool SupportsMode(ModuleMode mode)
 		{
-			// Offered only in Legends mode.
-			return (mode == ModuleMode.Legends);
+			// Offered in Exploit mode, the mode the hosts run modules in during play, where the look
+			// cursor and the map exist.
+			return (mode == ModuleMode.Exploit);
 		}
 
 		public bool SupportsVersion(IVersion version)

@@ -278,18 +278,17 @@ namespace Gibbed.DwarfFortress.Tools
             }
             finally
             {
-                // Resume runs even when Run throws; the exception then still escapes and Close
-                // below is skipped.
+                // Resume and Close run even when Run throws; the exception then still escapes.
                 this.GameMemory.Resume();
-            }
 
-            if (this.GameMemory.Close() == false)
-            {
-                MessageBox.Show(this,
-                    "Failed to clsoe process!",
-                    "Warning",
-                    MessageBoxButtons.OK,
-                    MessageBoxIcon.Warning);
+                if (this.GameMemory.Close() == false)
+                {
+                    MessageBox.Show(this,
+                        "Failed to clsoe process!",
+                        "Warning",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Warning);
+                }
             }
         }
 

@@ -104,6 +104,10 @@ namespace Gibbed.DwarfFortress.Tweak
                             filePath, GetSchemaError(e));
                         continue;
                     }
+                    finally
+                    {
+                        reader.Close();
+                    }
 
                     foreach (var address in data.Addresses)
                     {
@@ -158,6 +162,10 @@ namespace Gibbed.DwarfFortress.Tweak
                 logger.Add(LogLevel.Error, "Failed to load {0}: {1}",
                     path, GetSchemaError(e));
                 return false;
+            }
+            finally
+            {
+                reader.Close();
             }
 
             this.Versions = container.Versions;

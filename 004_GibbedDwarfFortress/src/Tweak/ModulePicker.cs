@@ -525,7 +525,7 @@ namespace Gibbed.DwarfFortress.Tweak
 				return;
 			}
 
-			Stream stream = new FileStream(configPath, FileMode.Open);
+			Stream stream = new FileStream(configPath, FileMode.Open, FileAccess.Read);
 			try
 			{
 				XmlReader reader = XmlReader.Create(stream);
@@ -539,10 +539,10 @@ namespace Gibbed.DwarfFortress.Tweak
 					"Configuration Error",
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
-				// The unreadable file is copied aside with a .broken extension before defaults
-				// replace it, so its contents survive the overwrite that SaveConfiguration does on
-				// close.
-				File.Copy(configPath, Path.ChangeExtension(configPath, ".broken"));
+				// The unreadable file is copied aside with a .broken extension, replacing an older
+				// copy, before defaults replace it, so its contents survive the overwrite that
+				// SaveConfiguration does on close.
+				File.Copy(configPath, Path.ChangeExtension(configPath, ".broken"), true);
 				this.NewConfiguration();
 			}
 			finally
@@ -652,6 +652,7 @@ namespace Gibbed.DwarfFortress.Tweak
 
 			this.Game.Process = null;
 			this.Game.Version = null;
+			this.processStatusLabel.Text = "No process selected.";
 			this.RevalidateModules();
 		}
 		#endregion
@@ -668,6 +669,7 @@ namespace Gibbed.DwarfFortress.Tweak
 		{
 			AboutBox box = new AboutBox();
 			box.ShowDialog();
+			box.Dispose();
 		}
 		#endregion
 
@@ -725,6 +727,8 @@ namespace Gibbed.DwarfFortress.Tweak
 				// selected.
 				this.Game.Process = null;
 				this.Game.Version = null;
+				this.processStatusLabel.Text = "No process selected.";
+				this.RevalidateModules();
 
 				if (MessageBox.Show("Could not find a version for the following hash:\n" +
 					hash + "\n\nLook this hash up on the Tweak website?",
@@ -792,8 +796,8 @@ namespace Gibbed.DwarfFortress.Tweak
 				return;
 			}
 
-			// Resume sits in finally so it is called whether Run returns or throws, and always
-			// before Close below.
+			// Resume and Close sit in finally so they are called whether Run returns or throws,
+			// Resume first.
 			try
 			{
 				module.Run(ModuleMode.Exploit, this.Game.Version, memory, this.Log, null);
@@ -801,12 +805,12 @@ namespace Gibbed.DwarfFortress.Tweak
 			finally
 			{
 				memory.Resume();
-			}
 
-			if (memory.Close() == false)
-			{
-				MessageBox.Show(this, "Failed to clsoe process!",
-					"Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				if (memory.Close() == false)
+				{
+					MessageBox.Show(this, "Failed to clsoe process!",
+						"Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				}
 			}
 		}
 		#endregion
@@ -839,6 +843,7 @@ namespace Gibbed.DwarfFortress.Tweak
 			// Cancelling leaves the configuration exactly as it was.
 			if (box.ShowDialog() != DialogResult.OK)
 			{
+				box.Dispose();
 				return;
 			}
 
@@ -851,6 +856,7 @@ namespace Gibbed.DwarfFortress.Tweak
 			{
 				this.Configuration.HiddenModules.Add(item.Module.Id);
 			}
+			box.Dispose();
 
 			// BuildModuleList resets every icon to 0, so RevalidateModules has to follow it to
 			// restore the version colours.
