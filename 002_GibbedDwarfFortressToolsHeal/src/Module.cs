@@ -174,9 +174,10 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 				memory.Write(healthV.Start, ref healthV.Data);
 			}
 
+			creaturePicker.Dispose();
+
 			// This is also reached on cancel, so the game resumes whether or not anything was
 			// written.
-			creaturePicker.Dispose();
 			if (memory.Resume() == false)
 			{
 				MessageBox.Show("Failed to resume process.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
