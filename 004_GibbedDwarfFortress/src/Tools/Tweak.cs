@@ -188,7 +188,8 @@ namespace Gibbed.DwarfFortress.Tools
                 return false;
             }
 
-            IVersion version = this.GameVersionTable.GetProcessVersion(process);
+            string hash = this.GameVersionTable.GetProcessHash(process);
+            IVersion version = this.GameVersionTable.GetVersionFromHash(hash);
 
             // An unknown version still returns true so the window stays open: activation is
             // disabled, GameProcess stays null and the link carries the hash.
@@ -198,7 +199,7 @@ namespace Gibbed.DwarfFortress.Tools
                 this.GameVersion = version;
                 this.versionLabel.Text = "Unknown version, check for update?";
                 this.versionLabel.LinkArea = new LinkArea(0, this.versionLabel.Text.Length);
-                this.LinkURL = "http://df.example/version.php?hash=" + this.GameVersionTable.GetProcessHash(process);
+                this.LinkURL = "http://df.example/version.php?hash=" + hash;
                 this.activateButton.Enabled = false;
                 return true;
             }
