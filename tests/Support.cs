@@ -60,11 +60,15 @@ namespace Gibbed.DwarfFortress.Tests
                         pending.Dequeue()(form);
                     }
                 };
-                timer.Start();
-                try { action(); }
+                try
+                {
+                    timer.Start();
+                    try { action(); }
+                    catch (Exception e) { error = e; }
+                    timer.Stop();
+                    timer.Dispose();
+                }
                 catch (Exception e) { error = e; }
-                timer.Stop();
-                timer.Dispose();
                 done.Set();
             });
             done.WaitOne();
