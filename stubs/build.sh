@@ -13,5 +13,5 @@ cp "$here/xdg-open" "$out/standin/xdg-open"
 "$out/standin/dwarfort" --memory > "$out/versions/standin/memory.xml"
 hash=$(md5sum "$out/standin/dwarfort" | cut -d' ' -f1)
 sed "s#</versions>#\t<version name=\"standin\" hash=\"$hash\" />\n</versions>#" \
-	"$here/../004_GibbedDwarfFortress/src/Tweak/versions.xml" > "$out/versions.xml"
+	"$here/../src/Tweak/versions.xml" > "$out/versions.xml"
 cp "$here/lookup.xml" "$out/lookup.xml"
