@@ -32,10 +32,10 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.generalTab = new System.Windows.Forms.TabPage();
             this.designationTab = new System.Windows.Forms.TabPage();
-            this.soilLayerIdLabel = new System.Windows.Forms.Label();
+            this.geoLayerIndexLabel = new System.Windows.Forms.Label();
             this.geoLayerIndexValue = new System.Windows.Forms.NumericUpDown();
             this.blockBiomeIndexValue = new System.Windows.Forms.NumericUpDown();
-            this.unknownIdLabel = new System.Windows.Forms.Label();
+            this.blockBiomeIndexLabel = new System.Windows.Forms.Label();
             this.trafficLabel = new System.Windows.Forms.Label();
             this.trafficComboBox = new System.Windows.Forms.ComboBox();
             this.occupancyTab = new System.Windows.Forms.TabPage();
@@ -70,7 +70,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.liquidDepthValue = new System.Windows.Forms.NumericUpDown();
             this.liquidDepthLabel = new System.Windows.Forms.Label();
             this.liquidFlowComboBox = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.liquidFlowLabel = new System.Windows.Forms.Label();
             this.tabControl1.SuspendLayout();
             this.generalTab.SuspendLayout();
             this.designationTab.SuspendLayout();
@@ -131,15 +131,15 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.designationTab.Text = "Designation";
             this.designationTab.UseVisualStyleBackColor = true;
             // 
-            // soilLayerIdLabel
+            // geoLayerIndexLabel
             // 
-            this.soilLayerIdLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.soilLayerIdLabel.Location = new System.Drawing.Point(9, 262);
-            this.soilLayerIdLabel.Name = "soilLayerIdLabel";
-            this.soilLayerIdLabel.Size = new System.Drawing.Size(119, 26);
-            this.soilLayerIdLabel.TabIndex = 56;
-            this.soilLayerIdLabel.Text = "Geo Layer Index";
-            this.soilLayerIdLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.geoLayerIndexLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.geoLayerIndexLabel.Location = new System.Drawing.Point(9, 262);
+            this.geoLayerIndexLabel.Name = "geoLayerIndexLabel";
+            this.geoLayerIndexLabel.Size = new System.Drawing.Size(119, 26);
+            this.geoLayerIndexLabel.TabIndex = 56;
+            this.geoLayerIndexLabel.Text = "Geo Layer Index";
+            this.geoLayerIndexLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // geoLayerIndexValue
             // 
@@ -153,7 +153,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.geoLayerIndexValue.Name = "geoLayerIndexValue";
             this.geoLayerIndexValue.Size = new System.Drawing.Size(288, 20);
             this.geoLayerIndexValue.TabIndex = 55;
-            this.geoLayerIndexValue.ValueChanged += new System.EventHandler(this.soilLayerIdValue_ValueChanged);
+            this.geoLayerIndexValue.ValueChanged += new System.EventHandler(this.geoLayerIndexValue_ValueChanged);
             // 
             // blockBiomeIndexValue
             // 
@@ -167,17 +167,17 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.blockBiomeIndexValue.Name = "blockBiomeIndexValue";
             this.blockBiomeIndexValue.Size = new System.Drawing.Size(288, 20);
             this.blockBiomeIndexValue.TabIndex = 54;
-            this.blockBiomeIndexValue.ValueChanged += new System.EventHandler(this.unknownIdValue_ValueChanged);
+            this.blockBiomeIndexValue.ValueChanged += new System.EventHandler(this.blockBiomeIndexValue_ValueChanged);
             // 
-            // unknownIdLabel
+            // blockBiomeIndexLabel
             // 
-            this.unknownIdLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.unknownIdLabel.Location = new System.Drawing.Point(9, 236);
-            this.unknownIdLabel.Name = "unknownIdLabel";
-            this.unknownIdLabel.Size = new System.Drawing.Size(119, 26);
-            this.unknownIdLabel.TabIndex = 49;
-            this.unknownIdLabel.Text = "Block Biome Index";
-            this.unknownIdLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.blockBiomeIndexLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.blockBiomeIndexLabel.Location = new System.Drawing.Point(9, 236);
+            this.blockBiomeIndexLabel.Name = "blockBiomeIndexLabel";
+            this.blockBiomeIndexLabel.Size = new System.Drawing.Size(119, 26);
+            this.blockBiomeIndexLabel.TabIndex = 49;
+            this.blockBiomeIndexLabel.Text = "Block Biome Index";
+            this.blockBiomeIndexLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // trafficLabel
             // 
@@ -625,15 +625,15 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.designationTable.Controls.Add(this.designationFlagsLabel, 0, 1);
             this.designationTable.Controls.Add(this.blockBiomeIndexValue, 1, 6);
             this.designationTable.Controls.Add(this.designationTypeLabel, 0, 2);
-            this.designationTable.Controls.Add(this.unknownIdLabel, 0, 6);
+            this.designationTable.Controls.Add(this.blockBiomeIndexLabel, 0, 6);
             this.designationTable.Controls.Add(this.designationTypeComboBox, 1, 2);
             this.designationTable.Controls.Add(this.trafficLabel, 0, 5);
             this.designationTable.Controls.Add(this.liquidDepthValue, 1, 3);
             this.designationTable.Controls.Add(this.liquidDepthLabel, 0, 3);
-            this.designationTable.Controls.Add(this.label2, 0, 4);
+            this.designationTable.Controls.Add(this.liquidFlowLabel, 0, 4);
             this.designationTable.Controls.Add(this.liquidFlowComboBox, 1, 4);
             this.designationTable.Controls.Add(this.trafficComboBox, 1, 5);
-            this.designationTable.Controls.Add(this.soilLayerIdLabel, 0, 7);
+            this.designationTable.Controls.Add(this.geoLayerIndexLabel, 0, 7);
             this.designationTable.Controls.Add(this.geoLayerIndexValue, 1, 7);
             this.designationTable.Dock = System.Windows.Forms.DockStyle.Fill;
             this.designationTable.Location = new System.Drawing.Point(3, 3);
@@ -696,15 +696,15 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.liquidFlowComboBox.TabIndex = 61;
             this.liquidFlowComboBox.SelectedIndexChanged += new System.EventHandler(this.liquidFlowComboBox_SelectedIndexChanged);
             // 
-            // label2
+            // liquidFlowLabel
             // 
-            this.label2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.label2.Location = new System.Drawing.Point(9, 182);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(119, 27);
-            this.label2.TabIndex = 60;
-            this.label2.Text = "Flow Direction";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.liquidFlowLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.liquidFlowLabel.Location = new System.Drawing.Point(9, 182);
+            this.liquidFlowLabel.Name = "liquidFlowLabel";
+            this.liquidFlowLabel.Size = new System.Drawing.Size(119, 27);
+            this.liquidFlowLabel.TabIndex = 60;
+            this.liquidFlowLabel.Text = "Flow Direction";
+            this.liquidFlowLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // Editor
             // 
@@ -743,7 +743,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage generalTab;
         private System.Windows.Forms.TabPage designationTab;
-        private System.Windows.Forms.Label unknownIdLabel;
+        private System.Windows.Forms.Label blockBiomeIndexLabel;
         private System.Windows.Forms.Label trafficLabel;
         private System.Windows.Forms.ComboBox trafficComboBox;
         private System.Windows.Forms.TabPage occupancyTab;
@@ -752,7 +752,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button resetButton;
         private System.Windows.Forms.NumericUpDown blockBiomeIndexValue;
-        private System.Windows.Forms.Label soilLayerIdLabel;
+        private System.Windows.Forms.Label geoLayerIndexLabel;
         private System.Windows.Forms.NumericUpDown geoLayerIndexValue;
         private System.Windows.Forms.TableLayoutPanel generalTable;
         private System.Windows.Forms.Label unknown3Label;
@@ -780,7 +780,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
         private System.Windows.Forms.ComboBox designationTypeComboBox;
         private System.Windows.Forms.NumericUpDown liquidDepthValue;
         private System.Windows.Forms.Label liquidDepthLabel;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label liquidFlowLabel;
         private System.Windows.Forms.ComboBox liquidFlowComboBox;
     }
 }

@@ -171,7 +171,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.RefreshDesignationLabel();
         }
 
-        private void unknownIdValue_ValueChanged(object sender, EventArgs e)
+        private void blockBiomeIndexValue_ValueChanged(object sender, EventArgs e)
         {
             uint value = this.mapTile.Designation;
 
@@ -205,7 +205,7 @@ namespace Gibbed.DwarfFortress.Tools.TileEdit
             this.RefreshDesignationLabel();
         }
 
-        private void soilLayerIdValue_ValueChanged(object sender, EventArgs e)
+        private void geoLayerIndexValue_ValueChanged(object sender, EventArgs e)
         {
             uint value = this.mapTile.Designation;
 
