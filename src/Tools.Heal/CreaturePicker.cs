@@ -102,7 +102,7 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 			var orderedRaces = races.Values.ToList();
 			orderedRaces.Sort(new Comparison<RaceWithCreatures>(this.CompareRaces));
 
-			TreeNode raceToSelect = null;
+			TreeNode nodeToSelect = null;
 			foreach (var race in orderedRaces)
 			{
 				race.Creatures.Sort(new Comparison<Creature>(this.CompareCreatures));
@@ -124,14 +124,14 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 					// Reference equality works here because both sides come from data.Creatures.
 					if (data.SelectedCreature != null && data.SelectedCreature == creature)
 					{
-						raceToSelect = treeCreature;
+						nodeToSelect = treeCreature;
 					}
 				}
 			}
 
-			if (raceToSelect != null)
+			if (nodeToSelect != null)
 			{
-				creatureList.SelectedNode = raceToSelect;
+				creatureList.SelectedNode = nodeToSelect;
 			}
 
 			if (this.ShowDialog() != DialogResult.OK)

@@ -55,9 +55,9 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 
 		public void Run(ModuleMode mode, IVersion version, IMemory memory, ILogger log, string[] args)
 		{
-			var cursorV = memory.ReadVector(version.GetAddress("focused_creature_vector"), true);
+			var creatureV = memory.ReadVector(version.GetAddress("focused_creature_vector"), true);
 			// This is checked before suspending, so leaving early here has nothing to resume.
-			if (cursorV.Size == 0)
+			if (creatureV.Size == 0)
 			{
 				MessageBox.Show("Creature data is not yet available!", "Warning",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -119,10 +119,10 @@ namespace Gibbed.DwarfFortress.Tools.Heal
 			}
 
 			List<Creature> creatures = new List<Creature>();
-			for (int i = 0; i < cursorV.Size / 4; i++)
+			for (int i = 0; i < creatureV.Size / 4; i++)
 			{
 				Creature creature = new Creature();
-				creature.Read(data, BitConverter.ToUInt32(cursorV.Data, i * 4));
+				creature.Read(data, BitConverter.ToUInt32(creatureV.Data, i * 4));
 				creatures.Add(creature);
 			}
 
