@@ -203,7 +203,7 @@ namespace Gibbed.DwarfFortress.Tools
             this.activateModuleMenuItem.Name = "activateModuleMenuItem";
             this.activateModuleMenuItem.Size = new System.Drawing.Size(166, 22);
             this.activateModuleMenuItem.Text = "&Activate Module";
-            this.activateModuleMenuItem.Click += new System.EventHandler(this.activateModuleToolStripMenuItem_Click);
+            this.activateModuleMenuItem.Click += new System.EventHandler(this.activateModuleMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 

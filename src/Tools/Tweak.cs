@@ -447,7 +447,7 @@ namespace Gibbed.DwarfFortress.Tools
             Process.Start(this.moduleLink.Tag as string);
         }
 
-        private void activateModuleToolStripMenuItem_Click(object sender, EventArgs e)
+        private void activateModuleMenuItem_Click(object sender, EventArgs e)
         {
             this.ActivateModule();
         }
