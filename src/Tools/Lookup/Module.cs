@@ -202,7 +202,7 @@ namespace Gibbed.DwarfFortress.Tools.Lookup
             {
                 xw.WriteStartElement("address");
                 xw.WriteAttributeString("name", name);
-                xw.WriteAttributeString("value", "0x" + ((UInt32)addresses[name]).ToString("x8"));
+                xw.WriteAttributeString("value", "0x" + addresses[name].ToString("x8"));
                 xw.WriteEndElement();
             }
             xw.WriteEndElement();
